@@ -1,3 +1,5 @@
+using MvvmHelpers;
+
 namespace MyFuel
 {
     /// <summary>

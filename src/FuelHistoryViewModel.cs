@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 
 using Xamarin.Forms;
+using MvvmHelpers;
 
 namespace MyFuel
 {

@@ -1,0 +1,7 @@
+namespace MyFuel
+{
+    public interface IAnalyticsTracker
+    {
+        void TrackScreen(ScreenName screenName);
+    }
+}

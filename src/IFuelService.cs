@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace MyFuel
+{
+    public interface IFuelService<T>
+    {
+        Task<T> GetTodayFuelAsync();
+    }
+}

@@ -1,0 +1,9 @@
+namespace MyFuel
+{
+    public enum ScreenName
+    {
+        Ron95History,
+        Ron97History,
+        DieselHistory
+    }
+}
