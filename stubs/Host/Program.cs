@@ -2,6 +2,7 @@
 // console. It prints the page on screen as text and takes typed taps: a button's text taps it,
 // "back" pops the page, the end of input ends the program.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using MvvmHelpers;
@@ -96,16 +97,10 @@ namespace Host
             return string.Join("  ", ((IElementController)element).LogicalChildren.Select(Text));
         }
 
-        // The views below an element, in order; a ListView's rows are not among them.
-        static System.Collections.Generic.IEnumerable<Element> Views(Element element)
+        // The views below an element, in order.
+        static IEnumerable<Element> Views(Element element)
         {
-            foreach (var child in ((IElementController)element).LogicalChildren)
-            {
-                yield return child;
-                if (!(child is ListView))
-                    foreach (var view in Views(child))
-                        yield return view;
-            }
+            return ((IElementController)element).LogicalChildren.SelectMany(child => new[] { child }.Concat(Views(child)));
         }
     }
 }
