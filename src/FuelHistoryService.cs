@@ -8,25 +8,24 @@ using Plugin.Connectivity;
 namespace MyFuel
 {
     /// <summary>
-    /// Fetches one grade's history, keeping the last result for offline or non-forced calls.
+    /// Fetches one grade's history, keeping each grade's last result for offline or non-forced calls.
     /// </summary>
     public class FuelHistoryService : IFuelHistoryService<FuelHistory>
     {
         HttpClient client;
-        IEnumerable<FuelHistory> fuelHistories;
+        Dictionary<string, IEnumerable<FuelHistory>> fuelHistories;
 
         public FuelHistoryService()
         {
             client = new HttpClient();
             client.BaseAddress = new Uri(string.Format("{0}/", App.BackendUrl));
             // Starts empty, so a first call while offline returns no rows rather than null.
-            fuelHistories = new List<FuelHistory>();
+            fuelHistories = new Dictionary<string, IEnumerable<FuelHistory>>();
         }
 
         public async Task<IEnumerable<FuelHistory>> GetFuelHistoriesAsync(string fuelType, bool forceRefresh = false)
         {
-            // When offline or not forcing, the last fetched list is returned, which may belong to
-            // another fuel type.
+            // When offline or not forcing, the last list fetched for this fuel type is returned.
             if (forceRefresh && CrossConnectivity.Current.IsConnected)
             {
                 Console.WriteLine("fueltype = " + fuelType.Replace(" ", "").ToLower());
@@ -34,10 +33,10 @@ namespace MyFuel
                 // 95" to "ron95".
                 var path = "api/petrol/history-prices/" + fuelType.Replace(" ", "").ToLower();
                 var json = await client.GetStringAsync(path);
-                fuelHistories = await Task.Run(() => JsonConvert.DeserializeObject<IEnumerable<FuelHistory>>(json));
+                fuelHistories[fuelType] = await Task.Run(() => JsonConvert.DeserializeObject<IEnumerable<FuelHistory>>(json));
             }
 
-            return fuelHistories;
+            return fuelHistories.TryGetValue(fuelType, out var kept) ? kept : new List<FuelHistory>();
         }
 
        

@@ -25,7 +25,7 @@ namespace MyFuel
             // Rows are newest first; each Change is relative to the row below it, e.g. 2.14 + 0.05
             // = 2.19.
             var mockHistories = new List<FuelHistory> {
-                    new FuelHistory { Id = "1", Date = "12 April", Price = "RM 2.19", Change = "+0.05"  },
+                    new FuelHistory { Id = "1", Date = "12 April", Price = "RM 2.19", Change = "0.00"  },
                     new FuelHistory { Id = "2", Date = "29 March", Price = "RM 2.19", Change = "+0.05"   },
                     new FuelHistory { Id = "3", Date = "22 March", Price = "RM 2.14", Change = "-0.05"   },
                     new FuelHistory { Id = "4", Date = "15 March", Price = "RM 2.19", Change = "+0.10"   },

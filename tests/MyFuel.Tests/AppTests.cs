@@ -33,7 +33,7 @@ namespace MyFuel.Tests
         }
 
         [Fact]
-        public async Task HistoryIsFetchedForTheGradeAndKeptWhenNotForced()
+        public async Task HistoryIsFetchedForTheGradeAndKeptForThatGradeAloneWhenNotForced()
         {
             using (var backend = new Backend("[{\"id\":\"1\",\"date\":\"10 December\",\"price\":\"RM 2.60\",\"change\":\"-0.08\"}]"))
             {
@@ -43,11 +43,13 @@ namespace MyFuel.Tests
                 var service = DependencyService.Get<IFuelHistoryService<FuelHistory>>();
 
                 var rows = await service.GetFuelHistoriesAsync("RON 95", true);
-                var kept = await service.GetFuelHistoriesAsync("RON 97");
+                var kept = await service.GetFuelHistoriesAsync("RON 95");
+                var other = await service.GetFuelHistoriesAsync("RON 97");
 
                 Assert.Equal(new[] { "/api/petrol/history-prices/ron95" }, backend.Paths);
                 Assert.Equal("RM 2.60", Assert.Single(rows).Price);
                 Assert.Same(rows, kept);
+                Assert.Empty(other);
             }
         }
 
