@@ -8,19 +8,19 @@ namespace MyFuel
         FuelHistoryViewModel viewModel;
 
         /// <summary>
-        /// value must be exactly "RON 95", "RON 97" or "Diesel" to log a screen view; any other
+        /// fuelType must be exactly "RON 95", "RON 97" or "Diesel" to log a screen view; any other
         /// string loads history but tracks nothing.
         /// </summary>
-        public FuelHistoryPage(string value)
+        public FuelHistoryPage(string fuelType)
         {
             InitializeComponent();
-            this.FuelType = value;
+            this.FuelType = fuelType;
             Console.WriteLine("FuelType = " + FuelType);
 
             this.BindingContext = viewModel = new FuelHistoryViewModel(FuelType);
             var tracker = DependencyService.Get<IAnalyticsTracker>(DependencyFetchTarget.GlobalInstance);
 
-            // Throws if value is null, because Equals is called on it.
+            // Throws if fuelType is null, because Equals is called on it.
             if (FuelType.Equals("RON 95")) {
                 tracker.TrackScreen(ScreenName.Ron95History);
             } else if (FuelType.Equals("RON 97")){
